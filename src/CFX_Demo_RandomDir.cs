@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Randomizes rotation once at startup; defaults vary only yaw, 0 to 360.
+/// </summary>
+public class CFX_Demo_RandomDir : MonoBehaviour {
+
+	public Vector3 min = new Vector3(0.0f, 000.0f, 0.0f);
+
+	public Vector3 max = new Vector3(0.0f, 360.0f, 0.0f);
+
+	void Awake ()
+	{
+		transform.eulerAngles = new Vector3(Random.Range(min.x, max.x),
+		                                   Random.Range(min.y, max.y),
+		                                   Random.Range(min.z, max.z));
+	}
+}
