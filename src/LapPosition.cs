@@ -22,7 +22,7 @@ public class LapPosition : MonoBehaviour
 	RCC_CarControllerV3 carController;
 	int PlayerPos;
 
-	GameObject WinorFail;
+	public GameObject WinorFail;
 
 	RCC_AIWaypointsContainer waypointsContainer;
 	/// <summary>

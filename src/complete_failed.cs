@@ -114,11 +114,11 @@ public class complete_failed : MonoBehaviour {
 
 	void  OnTriggerEnter ( Collider col){
 
-		// The finish counts only before the timer goes negative. A saved position of "3" takes the
-		// failed path.
+		// The finish counts only before the timer goes negative. Third place, as LapPosition saves
+		// it in PlayerPos, takes the failed path.
 		if (timeleft >= 0 && col.gameObject.tag == "Finish") {
 
-			if(PlayerPrefs.GetString("position") == "3"){
+			if(PlayerPrefs.GetInt("PlayerPos") == 3){
 			
 				StartCoroutine("Wait_1");
 
@@ -210,7 +210,7 @@ public class complete_failed : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The failed sequence, also used for a finish in position "3". It tries Heyzap before Unity
+	/// The failed sequence, also used for a finish in third place. It tries Heyzap before Unity
 	/// Ads.
 	/// </summary>
 	IEnumerator Wait_1(){

@@ -28,6 +28,22 @@ public class unlocking_level : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The mode buttons: saves the chosen mode (free, racing or mission) and shows its locks.
+	/// </summary>
+	public void select_mode(string mode){
+		PlayerPrefs.SetString ("mode", mode);
+		unlock ();
+	}
+
+	/// <summary>
+	/// The level buttons: saves level N as level_num N and level_name "level_N".
+	/// </summary>
+	public void select_level(int level){
+		PlayerPrefs.SetInt ("level_num", level);
+		PlayerPrefs.SetString ("level_name", "level_" + level);
+	}
+
+	/// <summary>
 	/// Two separate saved values drive each mode: an integer count of completed levels, which
 	/// decides which locks are shown, and a "level_N" string, which decides which locks are hidden.
 	/// The string branch runs after the loop, so where both touch the same marker, the hide wins.
