@@ -11,7 +11,7 @@ public class Race {
 
 public static class Scenes {
 
-	public static GameObject Make (string name, Vector3 position, Transform parent = null) {
+	public static GameObject Make (string name, Vector3 position = default, Transform parent = null) {
 		var made = new GameObject (name);
 		made.transform.parent = parent;
 		made.transform.position = position;
