@@ -39,7 +39,7 @@ public class SceneLoadingTests : SceneTest {
 		loader.SceneLoad ("menu");
 		Assert.Equal (1f, Time.timeScale);
 		Run (0);
-		Assert.Equal ("menu", SceneManager.GetActiveScene ().name);
+		Assert.Equal ("Assets/Scenes/menu.unity", SceneManager.GetActiveScene ().path);
 	}
 
 	[Fact]

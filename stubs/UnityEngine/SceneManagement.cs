@@ -11,7 +11,6 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string path { get; internal set; }
-		public string name => Path.GetFileNameWithoutExtension(path);
 		public int buildIndex => Array.IndexOf(SceneManager.scenesInBuild, path);
 	}
 
