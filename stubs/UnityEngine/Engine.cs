@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-	public enum KeyCode { R = 114 }
+	public enum KeyCode { R }
 
 	public static class Input
 	{
@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static int width = 1920, height = 1080;
 	}
 
-	public enum EventType { Repaint = 7, Layout = 8 }
+	public enum EventType { Repaint, Layout }
 
 	public class Event
 	{
