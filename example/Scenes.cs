@@ -62,8 +62,8 @@ public static class Scenes {
 	}
 
 	// The race: the chosen car, eight checkpoints and the finish under checkpoints_system, five
-	// waypoints under level_loading, and one AI car. The car comes first, so that its scripts start
-	// before checkpoints_system hands it the checkpoints.
+	// waypoints under level_loading, and one AI car. The car's checkpoint_check is added after
+	// checkpoints_system, so it starts after checkpoints_system has handed it the checkpoints.
 	public static Race BuildRace () {
 		var race = new Race ();
 		var hud = new GameObject ("hud").transform;
@@ -72,7 +72,6 @@ public static class Scenes {
 		Box (race.car, new Vector3 (2, 1, 4), false);
 		race.car.AddComponent<RCC_CarControllerV3> ();
 		race.car.AddComponent<Player> ();
-		race.checkpoint_text = race.car.AddComponent<checkpoint_check> ().checkpoint_text = Label ("checkpoints", hud);
 
 		var result = race.car.AddComponent<complete_failed> ();
 		result.text = race.time_text = Label ("time", hud);
@@ -94,6 +93,7 @@ public static class Scenes {
 		var checkpoints = new GameObject ("checkpoints").AddComponent<checkpoints_system> ();
 		checkpoints.cars = new GameObject[3];
 		checkpoints.cars [PlayerPrefs.GetInt ("car_selection")] = race.car;
+		race.checkpoint_text = race.car.AddComponent<checkpoint_check> ().checkpoint_text = Label ("checkpoints", hud);
 		for (int i = 1; i <= 8; i++)
 			Box (Make ("check_point", new Vector3 (0, 0, 20 * i), checkpoints.transform), new Vector3 (10, 4, 1), true);
 		race.finish = Make ("finish_line", new Vector3 (0, 0, 190), checkpoints.transform);

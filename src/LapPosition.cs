@@ -191,25 +191,26 @@ public class LapPosition : MonoBehaviour
 		}
 
 
-		// Levels 4, 8, 12 and 16 of either track are timed.
-		if (PlayerPrefs.GetInt ("LevelNumber") == 4 || PlayerPrefs.GetInt ("LevelNumber") == 8 || PlayerPrefs.GetInt ("LevelNumber") == 12 || PlayerPrefs.GetInt ("LevelNumber") == 16 || PlayerPrefs.GetInt ("levelNumberDesert") == 4 || PlayerPrefs.GetInt ("levelNumberDesert") == 8 || PlayerPrefs.GetInt ("levelNumberDesert") == 12 || PlayerPrefs.GetInt ("levelNumberDesert") == 16) {
+		// Levels 4, 8, 12 and 16 of the track that EnvNumb names (0 main, 1 desert) are timed.
+		if ((PlayerPrefs.GetInt ("EnvNumb") == 0 && (PlayerPrefs.GetInt ("LevelNumber") == 4 || PlayerPrefs.GetInt ("LevelNumber") == 8 || PlayerPrefs.GetInt ("LevelNumber") == 12 || PlayerPrefs.GetInt ("LevelNumber") == 16)) || (PlayerPrefs.GetInt ("EnvNumb") == 1 && (PlayerPrefs.GetInt ("levelNumberDesert") == 4 || PlayerPrefs.GetInt ("levelNumberDesert") == 8 || PlayerPrefs.GetInt ("levelNumberDesert") == 12 || PlayerPrefs.GetInt ("levelNumberDesert") == 16))) {
 			timer -= Time.deltaTime;
 			// Example: 75.4 seconds left gives 1 minute and 15 seconds.
 			minutes = (int)(timer / 60);
 			seconds = (int)(timer % 60);
-			// Time runs out at one second rather than zero; only first place counts as a win.
-			if (timer <= 1f && posi == 1) {
+			// Time runs out at one second rather than zero, and is handled once, while WinorFail is
+			// still hidden; only first place counts as a win.
+			if (timer <= 1f && posi == 1 && !WinorFail.activeSelf) {
 
-				// Levels 1 to 15 advance; level 16 returns to the start screen. The main track key
-				// is checked before the desert one.
-				if (PlayerPrefs.GetInt ("LevelNumber") <= 15 && PlayerPrefs.GetInt ("LevelNumber") >= 1) {
+				// Levels 1 to 15 advance; level 16 returns to the start screen. Each track's key is
+				// read only while EnvNumb names that track.
+				if (PlayerPrefs.GetInt ("EnvNumb") == 0 && PlayerPrefs.GetInt ("LevelNumber") <= 15 && PlayerPrefs.GetInt ("LevelNumber") >= 1) {
 				
 
 					gameObject.GetComponent<RCC_CarControllerV3> ().KillOrStartEngine ();
 					WinorFail.SetActive (true);
 
 					Invoke ("func3", 3f);
-				} else if (PlayerPrefs.GetInt ("levelNumberDesert") <= 15 && PlayerPrefs.GetInt ("levelNumberDesert") >= 1) {
+				} else if (PlayerPrefs.GetInt ("EnvNumb") == 1 && PlayerPrefs.GetInt ("levelNumberDesert") <= 15 && PlayerPrefs.GetInt ("levelNumberDesert") >= 1) {
 					gameObject.GetComponent<RCC_CarControllerV3> ().KillOrStartEngine ();
 					WinorFail.SetActive (true);
 
@@ -226,7 +227,7 @@ public class LapPosition : MonoBehaviour
 
 					Invoke ("func4", 3f);
 				}
-			}else if (timer <= 1f && posi != 1) {
+			}else if (timer <= 1f && posi != 1 && !WinorFail.activeSelf) {
 				gameObject.GetComponent<RCC_CarControllerV3> ().KillOrStartEngine ();
 				WinorFail.SetActive (true);
 

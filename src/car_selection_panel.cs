@@ -39,7 +39,7 @@ public class car_selection_panel : MonoBehaviour {
 	}
 	
 	public void car_2_cam(){
-		if (x>0.35f) {
+		if (temp>0) {
 			if(x < 0.35f)
 			{
 				x=0.35f;

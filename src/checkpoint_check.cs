@@ -12,13 +12,13 @@ public class checkpoint_check : MonoBehaviour {
 
 
 
+	// temp2 is reset here, before any Start, so that checkpoints_system.Start's initialize is not undone.
 	void Awake(){
-
+		temp2 = 0;
 	}
 
 	void Start () {
 		temp = 0;
-		temp2 = 0;
 	}
 
 

@@ -114,11 +114,12 @@ public class complete_failed : MonoBehaviour {
 
 	void  OnTriggerEnter ( Collider col){
 
-		// The finish counts only before the timer goes negative. Third place, as LapPosition saves
-		// it in PlayerPos, takes the failed path.
-		if (timeleft >= 0 && col.gameObject.tag == "Finish") {
+		// The finish counts once, and only before the timer goes negative or the race has failed.
+		// Third place, as LapPosition saves it in PlayerPos, takes the failed path.
+		if (timeleft >= 0 && lvl_cmp == false && level_fail == false && col.gameObject.tag == "Finish") {
 
 			if(PlayerPrefs.GetInt("PlayerPos") == 3){
+				level_fail = true;
 			
 				StartCoroutine("Wait_1");
 

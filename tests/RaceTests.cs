@@ -38,6 +38,11 @@ public class LevelSelectTests : SceneTest {
 		Run (0);
 		panel.car_2_cam ();
 		Assert.False (panel.pos);
+		panel.car_1_cam ();
+		panel.car_2_cam ();
+		panel.car_2_cam ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("car_selection"));
+		Assert.Equal (0.35f, panel.cam_pos.x, 3);
 		for (int i = 0; i < 5; i++)
 			panel.car_1_cam ();
 		Assert.Equal (4, PlayerPrefs.GetInt ("car_selection"));
@@ -138,10 +143,28 @@ public class RaceTests : SceneTest {
 		race.ai.GetComponent<RCC_AICarController> ().totalWaypointPassed = aiPassed;
 		Run (98, 0.5f);
 		Assert.False (race.win_or_fail.activeSelf);
-		Run (1, 0.5f);
+		Run (1.5f, 0.5f);
 		Assert.True (race.win_or_fail.activeSelf);
+		Assert.False (race.car.GetComponent<RCC_CarControllerV3> ().engineRunning);
 		Run (3);
 		Assert.Equal (winorretry, PlayerPrefs.GetInt ("winorretry"));
+		Assert.Equal (4 + winorretry, PlayerPrefs.GetInt ("LevelNumber"));
+	}
+
+	[Theory]
+	[InlineData (4, 2, false, 2)]
+	[InlineData (5, 16, true, 16)]
+	public void Only_the_raced_tracks_level_number_times_the_race_and_picks_its_end (int level, int desertLevel, bool timed, int desertAfter) {
+		SceneManager.scenesInBuild = new[] { "Assets/Scenes/StartScreen.unity" };
+		PlayerPrefs.SetInt ("EnvNumb", 1);
+		PlayerPrefs.SetInt ("LevelNumber", level);
+		PlayerPrefs.SetInt ("levelNumberDesert", desertLevel);
+		var race = BuildRace ();
+		Run (100, 0.5f);
+		Assert.Equal (timed, race.win_or_fail.activeSelf);
+		Run (3);
+		Assert.Equal (level, PlayerPrefs.GetInt ("LevelNumber"));
+		Assert.Equal (desertAfter, PlayerPrefs.GetInt ("levelNumberDesert"));
 	}
 
 	[Theory]
