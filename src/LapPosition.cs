@@ -39,10 +39,10 @@ public class LapPosition : MonoBehaviour
 	/// <summary>
 	/// One flag per array slot, so each slot adds to the rank at most once.
 	/// </summary>
-	bool increAded;
-	bool increAded1;
-	bool increAded2;
-	bool increAded3;
+	bool carAhead0;
+	bool carAhead1;
+	bool carAhead2;
+	bool carAhead3;
 	float timer;
 	int minutes;
 	int seconds;
@@ -80,38 +80,38 @@ public class LapPosition : MonoBehaviour
 			if (AICars [0] != null) {
 				// A car passing the player adds one; it is removed only when the player is
 				// strictly ahead again, so equal counts keep the current rank.
-				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded) {
+				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead0) {
 					posi++;
-					increAded = true;
-				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded) {
-					increAded = false;
+					carAhead0 = true;
+				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead0) {
+					carAhead0 = false;
 					posi--;
 				}
 			}
 			if (AICars [1] != null) {
-				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1) {
+				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead1) {
 					posi++;
-					increAded1 = true;
-				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1) {
-					increAded1 = false;
+					carAhead1 = true;
+				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead1) {
+					carAhead1 = false;
 					posi--;
 				}
 			}
 			if (AICars [2] != null) {
-				if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded2) {
+				if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead2) {
 					posi++;
-					increAded2 = true;
-				} else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2) {
-					increAded2 = false;
+					carAhead2 = true;
+				} else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead2) {
+					carAhead2 = false;
 					posi--;
 				}
 			}
 			if (AICars [3] != null) {
-				if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded3) {
+				if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead3) {
 					posi++;
-					increAded3 = true;
-				} else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded3) {
-					increAded3 = false;
+					carAhead3 = true;
+				} else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead3) {
+					carAhead3 = false;
 					posi--;
 				}
 			}
@@ -121,58 +121,58 @@ public class LapPosition : MonoBehaviour
 
 		if (AICars.Length == 3) {
 			if (AICars [0] != null) {
-				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded) {
+				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead0) {
 					posi++;
-					increAded = true;
-				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded) {
-					increAded = false;
+					carAhead0 = true;
+				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead0) {
+					carAhead0 = false;
 					posi--;
 				}
 			}
 			if (AICars [1] != null) {
-				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1) {
+				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead1) {
 					posi++;
-					increAded1 = true;
-				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1) {
-					increAded1 = false;
+					carAhead1 = true;
+				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead1) {
+					carAhead1 = false;
 					posi--;
 				}
 			}
 			if (AICars [2] != null) {
-				if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded2) {
+				if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead2) {
 					posi++;
-					increAded2 = true;
-				} else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2) {
-					increAded2 = false;
+					carAhead2 = true;
+				} else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead2) {
+					carAhead2 = false;
 					posi--;
 				}
 			}
 		} else if (AICars.Length == 2) {
 			if (AICars [0] != null) {
-				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded) {
+				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead0) {
 					posi++;
-					increAded = true;
-				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded) {
-					increAded = false;
+					carAhead0 = true;
+				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead0) {
+					carAhead0 = false;
 					posi--;
 				}
 			}
 			if (AICars [1] != null) {
-				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1) {
+				if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead1) {
 					posi++;
-					increAded1 = true;
-				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1) {
-					increAded1 = false;
+					carAhead1 = true;
+				} else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead1) {
+					carAhead1 = false;
 					posi--;
 				}
 			}
 		} else if (AICars.Length == 1) {
 			if (AICars [0] != null) {
-				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded) {
+				if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !carAhead0) {
 					posi++;
-					increAded = true;
-				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded) {
-					increAded = false;
+					carAhead0 = true;
+				} else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && carAhead0) {
+					carAhead0 = false;
 					posi--;
 				}
 			}
