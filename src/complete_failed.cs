@@ -17,7 +17,7 @@ public class complete_failed : MonoBehaviour {
 
 	float timeleft = 1f;
 	public Text text,timeout,level_comp;
-	bool Ads;
+	bool ad_shown;
 	bool level_fail;
 
 	void Start(){
@@ -166,9 +166,9 @@ public class complete_failed : MonoBehaviour {
 		
 		admob.Admob.Instance().showBannerRelative (admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_LEFT, 0,"defaultBanner");
 
-		// Ads allows one interstitial per component, taken from the first network in this order
+		// ad_shown allows one interstitial per component, taken from the first network in this order
 		// that is ready.
-		if (Ads == false) {
+		if (ad_shown == false) {
 			if(UnityEngine.Advertisements.Advertisement.IsReady()){	 
 				UnityEngine.Advertisements.Advertisement.Show();             
 				
@@ -181,7 +181,7 @@ public class complete_failed : MonoBehaviour {
 				admob.Admob.Instance ().loadInterstitial ();				 
 			}
 			
-			Ads = true;
+			ad_shown = true;
 			
 		}
 
@@ -240,7 +240,7 @@ public class complete_failed : MonoBehaviour {
 		admob.Admob.Instance().showBannerRelative (admob.AdSize.MediumRectangle, admob.AdPosition.BOTTOM_LEFT, 0,"defaultBanner");
 		
 		
-		if (Ads == false) {
+		if (ad_shown == false) {
 			
 			if(Heyzap.HZInterstitialAd.IsAvailable()){                                                                             
 				Heyzap.HZInterstitialAd.fetch ();						     
@@ -256,7 +256,7 @@ public class complete_failed : MonoBehaviour {
 			
 			
 			
-			Ads = true;
+			ad_shown = true;
 			
 			
 		}
